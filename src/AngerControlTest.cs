@@ -22,11 +22,13 @@ public class AngerControlTest : MonoBehaviour
             Debug.Log("HAS PRESIONADO LA TECLA K QUE ES PARA TESTEAR EL INDICADOR DE ANGRY");
             // AngerFill fills the bar and empties it again when removed.
             angerFillObject.AddComponent<AngerFill>();
+            angerAlreadyFilling = true;
         }
         else if(Input.GetKeyUp(KeyCode.K))
         {
             Debug.Log("HAS PRESIONADO LA TECLA K QUE ES PARA TESTEAR EL INDICADOR DE ANGRY");
             Destroy(angerFillObject.GetComponent<AngerFill>());
+            angerAlreadyFilling = false;
         }
     }
 }

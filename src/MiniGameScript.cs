@@ -201,6 +201,7 @@ public class MiniGameScript : MonoBehaviour
         if(addsChapa)
         {
             Instantiate(tapIcon).SetActive(true);
+            addStat("Tap");
         }
         else
         {
@@ -213,6 +214,7 @@ public class MiniGameScript : MonoBehaviour
         {
             bottleToAdd = false;
             Instantiate(bottleIcon).SetActive(true);
+            addStat("Bottle");
         }
         
         cam.StartBackToBarMovement();
