@@ -180,8 +180,8 @@ static class Program
         Engine.Set(spawner, "npcSpawn", Node("Door", -4.5f, 0, 6).transform);
 
         FollowMouseComponent aim = Engine.Set(Add<FollowMouseComponent>("Aim"), "mainCamera", camera);
-        Engine.Set(aim.gameObject.AddComponent<ShootingComponent>(), "chapaPrefab", Bullet("Chapa", 0));
-        Engine.Set(aim.GetComponent<ShootingComponent>(), "botellaPrefab", Bullet("Botella", 1));
+        ShootingComponent shooting = Engine.Set(aim.gameObject.AddComponent<ShootingComponent>(), "chapaPrefab", Bullet("Chapa", 0));
+        Engine.Set(shooting, "botellaPrefab", Bullet("Botella", 1));
         GestorAnimacionesMano hand = Engine.Set(Add<GestorAnimacionesMano>("Hand", 0, -1.5f, -9), "objecttofollow", aim.gameObject);
         hand.gameObject.AddComponent<SpriteRenderer>();
         Animator animator = hand.gameObject.AddComponent<Animator>();

@@ -108,7 +108,7 @@ namespace UnityEngine
         /// </summary>
         static void Triggers()
         {
-            Collider[] colliders = All<Collider>().ToArray();
+            IEnumerable<Collider> colliders = All<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider a in colliders)
                 foreach (Collider b in colliders)
