@@ -19,14 +19,11 @@ public class GameManager : MonoBehaviour
     {
         timeToSubstract = Time.time;
 
-        // Only the first instance survives scene loads; later copies destroy themselves.
-        if (instance == null)
-        {
-            instance = this;
-            DontDestroyOnLoad(gameObject);
-        }
-        else
-            Destroy(gameObject);
+        // Survives scene loads until the next match's copy replaces it, with its timer running.
+        if (instance != null)
+            Destroy(instance.gameObject);
+        instance = this;
+        DontDestroyOnLoad(gameObject);
     }
 
     void Start()

@@ -113,7 +113,8 @@ public class LeaderboardManager : MonoBehaviour
 
                     score = scoresAsList.ToArray();
 
-                    for (int i = 0; i < score.Length; i++)
+                    // A full board shows as many entries as it has rows.
+                    for (int i = 0; i < score.Length && i < scoreImgs.Length; i++)
                     {
                         scoreImgs[i].gameObject.SetActive(true);
                         scoreImgs[i].transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = score[i].name;

@@ -37,12 +37,11 @@ public class MiniGameScript : MonoBehaviour
 
     void Awake()
     {
-        if(instance == null){
-            instance = this;
-            DontDestroyOnLoad(gameObject);
-        }
-        else
-            Destroy(gameObject);
+        // A copy kept from an earlier match points at that scene's camera and sliders: this one replaces it.
+        if(instance != null)
+            Destroy(instance.gameObject);
+        instance = this;
+        DontDestroyOnLoad(gameObject);
 
         mySlider.gameObject.SetActive(false);
         sliderWidth = mySlider.GetComponent<RectTransform>().rect.width;

@@ -101,6 +101,13 @@ public class JobTests
     }
 
     [Fact]
+    public void ASecondMatchFromTheMenuRunsItsOwnTimerAndMinigame()
+    {
+        string output = Run("seed 2", "button Play", "wait 38", "button Menu", "button Play", "wait 2", "key R", "wait 2", "show");
+        InOrder(output, "scene Ixmelix", "MainCamera at 0,-19,-10", "Time at 0,3.5,0 scale 1 text \"00:04\"");
+    }
+
+    [Fact]
     public void ThrowsServeTheCustomerTheyHitWhileItemsLast()
     {
         string output = Run(EarnBoth, "wait 29", "mouse 750 200", "click 1", "wait 0.5", "show", "wait 0.7", "show",

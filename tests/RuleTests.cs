@@ -73,7 +73,7 @@ public class RuleTests
     [Theory]
     [InlineData("00:30")]
     [InlineData("00:40")]
-    public void LeaderboardPutsATimeBetweenOrTiedAfterTheStoredOne(string time)
+    public void LeaderboardPutsATimeBetweenOrTiedAfterTheStoredOneOnAFullBoardOnce(string time)
     {
         Image[] rows = null;
         SceneManager.scenes["Ranking"] = () =>
@@ -88,7 +88,7 @@ public class RuleTests
             Engine.Set(board, "scoreImgs", rows);
             Engine.Set(board, "newName", Text());
             Engine.Set(board, "newScore", Text());
-            Engine.Set(board, "txt", new TextAsset("AAA\n01:00\nBBB\n00:40\nCCC\n00:20\n"));
+            Engine.Set(board, "txt", new TextAsset("AAA\n01:00\nBBB\n00:40\nCCC\n00:20\n" + string.Concat(Enumerable.Repeat("DDD\n00:10\n", 7))));
         };
         UIManager.timeText = time;
         SceneManager.LoadScene("Ranking");
@@ -97,8 +97,11 @@ public class RuleTests
             Input.inputString = c.ToString();
             Engine.Frame();
         }
-        Input.key = KeyCode.Space;
-        Engine.Frame();
-        Assert.Equal(new[] { "AAA", "BBB", "NEW", "CCC" }, rows.Take(4).Select(r => r.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text));
+        for (int i = 0; i < 2; i++)
+        {
+            Input.key = KeyCode.Space;
+            Engine.Frame();
+        }
+        Assert.Equal(new[] { "AAA", "BBB", "NEW", "CCC", "DDD" }, rows.Take(5).Select(r => r.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text));
     }
 }
