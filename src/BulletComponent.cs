@@ -5,7 +5,7 @@ public class MathParabola
     /// <summary>
     /// 4h·x(1−x) is zero at x = 0 and 1 and peaks at h when x = 0.5; h = 2 gives 2 at mid-flight.
     /// </summary>
-    private static float Hola(float x, float height)
+    private static float ArcHeight(float x, float height)
     {
         return -4 * height * x * x + 4 * height * x;
     }
@@ -14,7 +14,7 @@ public class MathParabola
     {
         Vector3 mid = Vector3.Lerp(start, end, t);
         return new Vector3(mid.x,
-            Hola(t, height) + Mathf.Lerp(start.y, end.y, t),
+            ArcHeight(t, height) + Mathf.Lerp(start.y, end.y, t),
             mid.z);
     }
 }
@@ -28,7 +28,7 @@ public class BulletComponent : MonoBehaviour
 
     Vector3 startingPoint, endPoint;
 
-    float deltaTime = 0;
+    float elapsedTime = 0;
 
     enum BulletType { bChapa, bBotella }
     [SerializeField]
@@ -75,8 +75,8 @@ public class BulletComponent : MonoBehaviour
     void Update()
     {
         // Elapsed seconds serve directly as t, so each flight takes about one second.
-        deltaTime += Time.deltaTime;
-        tr_.position = MathParabola.Parabola(startingPoint, endPoint, height, deltaTime);
+        elapsedTime += Time.deltaTime;
+        tr_.position = MathParabola.Parabola(startingPoint, endPoint, height, elapsedTime);
 
 
         // Lerp clamps t, so past t = 1 only the arc changes; it goes negative, drops below the end
