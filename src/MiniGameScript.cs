@@ -6,9 +6,9 @@ public class MiniGameScript : MonoBehaviour
     //PRIVATE 
 
     [SerializeField] private float numCervezas = 8;
-    [SerializeField] private UnityEngine.GameObject myAreaObject;
-    [SerializeField] private UnityEngine.GameObject failArea;
-    [SerializeField] private UnityEngine.GameObject layout;
+    [SerializeField] private GameObject myAreaObject;
+    [SerializeField] private GameObject failArea;
+    [SerializeField] private GameObject layout;
     [SerializeField] private Canvas myCanvas;
     [SerializeField] private Slider mySlider;
     [SerializeField] private Slider mySecondSlider;
@@ -142,10 +142,10 @@ public class MiniGameScript : MonoBehaviour
         float areaWidth = 12;
         // Integer Random.Range excludes the maximum, giving 0 to numCervezas − 1. beers holds at
         // most 20 segments.
-        int test = Random.Range(0, (int)numCervezas);
-        Debug.Log(test);
+        int successIndex = Random.Range(0, (int)numCervezas);
+        Debug.Log(successIndex);
 
-        successValueMin = test * areaWidth;
+        successValueMin = successIndex * areaWidth;
         successValueMax = successValueMin + areaWidth;
 
         Debug.Log(successValueMin.ToString() + " " + successValueMax.ToString());
@@ -155,7 +155,7 @@ public class MiniGameScript : MonoBehaviour
         for(int i = 0; i < numCervezas; ++i)
         {
             GameObject temp;
-            if(i == test) temp = myAreaObject;
+            if(i == successIndex) temp = myAreaObject;
             else temp = failArea;
 
             beers[i] = Instantiate(temp, mySlider.transform.position + Vector3.left * sliderWidth/2 + Vector3.up * ((failArea.GetComponent<RectTransform>().rect.height)/2), Quaternion.identity, layout.transform);
