@@ -73,15 +73,13 @@ public class RoomData : MonoBehaviour
     /// </summary>
     public int GetFreeBarSpot()
     {
-       int current = -1;
-
         for(int i=0; i< puntosBarra.Length; i++)
         {
             if (puntosBarra[i].libre == true)
                 return i;
         }
 
-        return current;
+        return -1;
     }
 
     public GameObject GetMesa()
