@@ -12,7 +12,7 @@ public class ChangeSizewithZaxis : MonoBehaviour
     void Update()
     {
         // Linear from maxScale at ZMIN to minScale at ZMAX, unclamped; z = 6 gives 0.205.
-        transform.localScale = new Vector3(1, 1, 1) * (maxScale + 1 * (transform.position.z - ZMIN) / (ZMAX - ZMIN) * (minScale - maxScale));
+        transform.localScale = Vector3.one * (maxScale + (transform.position.z - ZMIN) / (ZMAX - ZMIN) * (minScale - maxScale));
 
     }
 
